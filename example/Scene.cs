@@ -1,6 +1,7 @@
 // Does the engine's part: builds the scene's objects, starts them, and sends them the taps given as
 // arguments, printing the state after each.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using static jsGameManager;
@@ -12,20 +13,28 @@ public static class Scene
     public static jsGameManager game;
     public static jsAudioManager audio;
 
-    public static void Build()
+    public static void Build(string dataPath)
     {
         GameObject.live.Clear();
+        Application.persistentDataPath = dataPath;
+        Directory.CreateDirectory(dataPath);
         var manager = new GameObject("GameManager");
         Scene.game = manager.AddComponent<jsGameManager>();
         Scene.audio = manager.AddComponent<jsAudioManager>();
+        Scene.audio.bgm = manager.AddComponent<AudioSource>();
+        Scene.audio.bgm.clip = new AudioClip { name = "bgm" };
         Scene.audio.eff = manager.AddComponent<AudioSource>();
         Scene.audio.effClips = Enumerable.Range(0, 13).Select(i => new AudioClip { name = "eff" + i }).ToArray();
-        new GameObject("DataManager");
+        new GameObject("DataManager").AddComponent<jsDataManager>();
         new GameObject("ADManager");
         foreach (var name in Scene.panels)
         {
             new GameObject(name);
         }
+
+        Scene.game.menuPanel = GameObject.Find("01_Panel_Menu");
+        Scene.game.optionPanel = GameObject.Find("optionPanel");
+        Scene.game.helpPanel = GameObject.Find("helpPanel");
 
         var ad = new GameObject("menuAd");
         ad.AddComponent<js_Menu_Ad>();
@@ -51,8 +60,8 @@ public static class Scene
         new GameObject("addCoin").AddComponent<js_UIBtn>();
         Scene.Frame("Start");
         // The options are open over the round; the menu and help wait hidden.
-        GameObject.Find("01_Panel_Menu").SetActive(false);
-        GameObject.Find("helpPanel").SetActive(false);
+        Scene.game.menuPanel.SetActive(false);
+        Scene.game.helpPanel.SetActive(false);
     }
 
     // Sends message to every component of each active object, as the engine does each frame.
@@ -88,12 +97,12 @@ public static class Scene
             + $" label={GameObject.Find("coinLabel").GetComponent<UILabel>().text} state={state} purchase={isPurchase}"
             + $" sprites={string.Join(",", Scene.sprites.Select(sprite))}"
             + $" shown={string.Join(",", Scene.panels.Where(name => GameObject.Find(name) != null))}"
-            + $" effect={Scene.audio.eff.lastPlayed?.name}";
+            + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying}";
     }
 
     public static void Main(string[] args)
     {
-        Scene.Build();
+        Scene.Build(Path.Combine(Path.GetTempPath(), "ui-scripts-example"));
         Console.WriteLine("start: " + Scene.Line());
         foreach (var tap in args)
         {

@@ -5,6 +5,7 @@ using UnityEngine;
 public class jsAudioManager : MonoBehaviour
 {
     public static jsAudioManager instance;
+    public AudioSource bgm;
     public AudioSource eff;
     public AudioClip[] effClips;
 

@@ -19,9 +19,58 @@ public class jsGameManager : MonoBehaviour
     public static int nGPGSLogin;
     public static int myCoin;
     public static STATE state;
+    public GameObject optionPanel;
+    public GameObject helpPanel;
+    public GameObject menuPanel;
 
     public jsGameManager()
     {
+    }
+
+    /// <summary>
+    /// Each setting is on for 1 and off otherwise; its option button's sprite follows.
+    /// </summary>
+    public virtual void setBgm(int num)
+    {
+        jsGameManager.isBgm = num == 1;
+        if (jsGameManager.isBgm)
+        {
+            jsAudioManager.instance.bgm.Play();
+        }
+        else
+        {
+            jsAudioManager.instance.bgm.Stop();
+        }
+
+        GameObject.Find("optionBtn1").SendMessage("setBgmImg", num, SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void setSound(int num)
+    {
+        jsGameManager.isSound = num == 1;
+        GameObject.Find("optionBtn2").SendMessage("setSndImg", num, SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void setBlind(int num)
+    {
+        jsGameManager.isBlind = num == 1;
+        GameObject.Find("optionBtn3").SendMessage("setBlindImg", num, SendMessageOptions.DontRequireReceiver);
+    }
+
+    public virtual void viewHelp(int num)
+    {
+        jsGameManager.isHelp = num == 1;
+        this.helpPanel.SetActive(jsGameManager.isHelp);
+    }
+
+    public virtual void hideOption()
+    {
+        this.optionPanel.SetActive(false);
+    }
+
+    public virtual void viewMenu()
+    {
+        this.menuPanel.SetActive(true);
     }
 
     public virtual void Main()

@@ -42,7 +42,17 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
+        public AudioClip clip;
+        public bool isPlaying;
         public AudioClip lastPlayed; // for the host: the clip it played last
+
+        public void Play()
+        {
+            this.isPlaying = true;
+            this.lastPlayed = this.clip;
+        }
+
+        public void Stop() { this.isPlaying = false; }
 
         public void PlayOneShot(AudioClip clip) { this.lastPlayed = clip; }
     }
@@ -110,6 +120,7 @@ namespace UnityEngine
     public static class Application
     {
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static string persistentDataPath; // the host sets the folder
     }
 
     public static class Debug

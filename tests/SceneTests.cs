@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,7 +9,21 @@ public class SceneTests
     public SceneTests()
     {
         jsGameManager.myCoin = 0;
-        Scene.Build();
+        jsGameManager.isHelp = false;
+        Scene.Build(Directory.CreateTempSubdirectory().FullName);
+    }
+
+    static string Sprite(string name)
+    {
+        return GameObject.Find(name).GetComponent<UISprite>().spriteName;
+    }
+
+    static void Tap(params string[] taps)
+    {
+        foreach (var tap in taps)
+        {
+            Scene.Tap(tap);
+        }
     }
 
     [Fact]
@@ -19,5 +34,70 @@ public class SceneTests
         jsGameManager.myCoin = 25;
         GameObject.Find("coinLabel").SendMessage("setCoin", null, SendMessageOptions.DontRequireReceiver);
         Assert.Equal("25", label.text);
+    }
+
+    [Fact]
+    public void BgmButtonTurnsMusicAndSpriteOffAndOnAndSaves()
+    {
+        Tap("optionBtn1");
+        Assert.False(Scene.audio.bgm.isPlaying);
+        Assert.Equal("option_but_1", Sprite("bgm_btn_img"));
+        Assert.Equal("0", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "option.dat"))[0]);
+        Tap("optionBtn1");
+        Assert.True(Scene.audio.bgm.isPlaying);
+        Assert.Equal("option_but_2", Sprite("bgm_btn_img"));
+    }
+
+    [Fact]
+    public void SoundButtonSilencesTheClick()
+    {
+        Tap("optionBtn2", "optionBtn4");
+        Assert.Null(Scene.audio.eff.lastPlayed);
+        Assert.Equal("option_but_1", Sprite("sound_btn_img"));
+        Tap("helpCloseBtn", "optionBtn2", "optionBtn4");
+        Assert.Equal("eff12", Scene.audio.eff.lastPlayed.name);
+    }
+
+    [Fact]
+    public void BlindButtonChangesItsSprite()
+    {
+        Tap("optionBtn3");
+        Assert.True(jsGameManager.isBlind);
+        Assert.Equal("option_but_2", Sprite("blind_btn_img"));
+        Tap("optionBtn3");
+        Assert.Equal("option_but_1", Sprite("blind_btn_img"));
+    }
+
+    [Fact]
+    public void HelpOpensBlocksOptionButtonsAndCloses()
+    {
+        Tap("optionBtn4", "optionBtn1");
+        Assert.True(jsGameManager.isHelp && jsGameManager.isBgm && Scene.game.helpPanel.activeSelf);
+        Tap("helpCloseBtn");
+        Assert.False(jsGameManager.isHelp || Scene.game.helpPanel.activeSelf);
+    }
+
+    [Fact]
+    public void CloseAndEscapeHideOptionsAndShowMenu()
+    {
+        foreach (var tap in new[] { "closeBtn", "Escape" })
+        {
+            Scene.game.optionPanel.SetActive(true);
+            Scene.game.menuPanel.SetActive(false);
+            Tap(tap);
+            Assert.False(Scene.game.optionPanel.activeSelf);
+            Assert.True(Scene.game.menuPanel.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void SavedOptionsAreRestoredInAFreshScene()
+    {
+        Tap("optionBtn1", "optionBtn3");
+        Scene.Build(Application.persistentDataPath);
+        Assert.False(jsGameManager.isBgm || Scene.audio.bgm.isPlaying);
+        Assert.True(jsGameManager.isSound && jsGameManager.isBlind);
+        Assert.Equal("option_but_1", Sprite("bgm_btn_img"));
+        Assert.Equal("option_but_2", Sprite("blind_btn_img"));
     }
 }
