@@ -1,5 +1,4 @@
-// Does the engine's part: builds the scene's objects, starts them, and sends them the taps given as
-// arguments, printing the state after each.
+// Does the engine's part: builds the scene, starts it, and sends it the taps given as arguments.
 using System;
 using System.IO;
 using System.Linq;
@@ -13,6 +12,14 @@ public static class Scene
     public static jsGameManager game;
     public static jsAudioManager audio;
 
+    static void Add<T>(params string[] names) where T : Component, new()
+    {
+        foreach (var name in names)
+        {
+            new GameObject(name).AddComponent<T>();
+        }
+    }
+
     public static void Build(string dataPath)
     {
         GameObject.live.Clear();
@@ -25,8 +32,7 @@ public static class Scene
         Scene.audio.bgm.clip = new AudioClip { name = "bgm" };
         Scene.audio.eff = manager.AddComponent<AudioSource>();
         Scene.audio.effClips = Enumerable.Range(0, 13).Select(i => new AudioClip { name = "eff" + i }).ToArray();
-        new GameObject("DataManager").AddComponent<jsDataManager>();
-        new GameObject("ADManager");
+        Scene.Add<jsDataManager>("DataManager");
         foreach (var name in Scene.panels)
         {
             new GameObject(name);
@@ -35,36 +41,22 @@ public static class Scene
         Scene.game.menuPanel = GameObject.Find("01_Panel_Menu");
         Scene.game.optionPanel = GameObject.Find("optionPanel");
         Scene.game.helpPanel = GameObject.Find("helpPanel");
-
-        var ad = new GameObject("menuAd");
-        ad.AddComponent<js_Menu_Ad>();
-        ad.AddComponent<Animation>();
-        foreach (var name in new[] { "optionBtn1", "optionBtn2", "optionBtn3", "optionBtn4", "optionBtn5", "helpCloseBtn", "closeBtn" })
-        {
-            new GameObject(name).AddComponent<js_OptionBtn>();
-        }
-
-        foreach (var name in Scene.sprites)
-        {
-            new GameObject(name).AddComponent<UISprite>();
-        }
-
+        Scene.Add<js_Menu_Ad>("menuAd");
+        GameObject.Find("menuAd").AddComponent<Animation>();
+        Scene.Add<js_OptionBtn>("optionBtn1", "optionBtn2", "optionBtn3", "optionBtn4", "optionBtn5", "helpCloseBtn", "closeBtn");
+        Scene.Add<UISprite>(Scene.sprites);
         GameObject.Find("GPGS_log").GetComponent<UISprite>().spriteName = "but_leader_4";
-        foreach (var name in new[] { "resumeBtn", "replayBtn", "listBtn", "optionBtn" })
-        {
-            new GameObject(name).AddComponent<js_PauseGameBtn>();
-        }
-
+        Scene.Add<js_PauseGameBtn>("resumeBtn", "replayBtn", "listBtn", "optionBtn");
         var coin = new GameObject("coinLabel");
         coin.AddComponent<js_UI>().myCoin = coin.AddComponent<UILabel>();
-        new GameObject("addCoin").AddComponent<js_UIBtn>();
+        Scene.Add<js_UIBtn>("addCoin");
         Scene.Frame("Start");
         // The options are open over the round; the menu and help wait hidden.
         Scene.game.menuPanel.SetActive(false);
         Scene.game.helpPanel.SetActive(false);
     }
 
-    // Sends message to every component of each active object, as the engine does each frame.
+    // Sends message to each active object, as the engine does each frame.
     public static void Frame(string message)
     {
         foreach (var o in GameObject.live.Where(o => o.activeSelf).ToArray())
@@ -90,12 +82,16 @@ public static class Scene
         }
     }
 
+    public static string Sprite(string name)
+    {
+        return GameObject.Find(name).GetComponent<UISprite>().spriteName;
+    }
+
     public static string Line()
     {
-        Func<string, string> sprite = name => GameObject.Find(name).GetComponent<UISprite>().spriteName;
         return $"bgm={isBgm} sound={isSound} blind={isBlind} help={isHelp} gpgs={nGPGSLogin} coin={myCoin}"
             + $" label={GameObject.Find("coinLabel").GetComponent<UILabel>().text} state={state} purchase={isPurchase}"
-            + $" sprites={string.Join(",", Scene.sprites.Select(sprite))}"
+            + $" sprites={string.Join(",", Scene.sprites.Select(Scene.Sprite))}"
             + $" shown={string.Join(",", Scene.panels.Where(name => GameObject.Find(name) != null))}"
             + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying}";
     }

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine, the host of these scripts (not rebuilt): only the members the
-// project's code calls, and the few hooks by which the host (example/, tests/) drives it.
+// Stand-in for the Unity engine, the scripts' host (not rebuilt): the members the project's code
+// calls, and the hooks by which the host (example/, tests/) drives it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,10 +16,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
 
-        public Animation animation
-        {
-            get { return this.gameObject.GetComponent<Animation>(); }
-        }
+        public Animation animation => this.gameObject.GetComponent<Animation>();
     }
 
     public class MonoBehaviour : Component

@@ -1,9 +1,10 @@
+using System;
 using System.IO;
+using static Scene;
 using UnityEngine;
 using Xunit;
 
-// The jobs, through the scene as example/ builds it; one class, so the static state is never shared
-// between tests running at once.
+// Through the scene as example/ builds it; one class, so no two tests share the statics at once.
 public class SceneTests
 {
     public SceneTests()
@@ -13,18 +14,7 @@ public class SceneTests
         Scene.Build(Directory.CreateTempSubdirectory().FullName);
     }
 
-    static string Sprite(string name)
-    {
-        return GameObject.Find(name).GetComponent<UISprite>().spriteName;
-    }
-
-    static void Tap(params string[] taps)
-    {
-        foreach (var tap in taps)
-        {
-            Scene.Tap(tap);
-        }
-    }
+    static void Tap(params string[] taps) => Array.ForEach(taps, Scene.Tap);
 
     [Fact]
     public void CoinLabelShowsMyCoinAtStartAndAfterSetCoin()
@@ -40,11 +30,11 @@ public class SceneTests
     public void BgmButtonTurnsMusicAndSpriteOffAndOnAndSaves()
     {
         Tap("optionBtn1");
-        Assert.False(Scene.audio.bgm.isPlaying);
+        Assert.False(audio.bgm.isPlaying);
         Assert.Equal("option_but_1", Sprite("bgm_btn_img"));
         Assert.Equal("0", File.ReadAllLines(Path.Combine(Application.persistentDataPath, "option.dat"))[0]);
         Tap("optionBtn1");
-        Assert.True(Scene.audio.bgm.isPlaying);
+        Assert.True(audio.bgm.isPlaying);
         Assert.Equal("option_but_2", Sprite("bgm_btn_img"));
     }
 
@@ -52,10 +42,10 @@ public class SceneTests
     public void SoundButtonSilencesTheClick()
     {
         Tap("optionBtn2", "optionBtn4");
-        Assert.Null(Scene.audio.eff.lastPlayed);
+        Assert.Null(audio.eff.lastPlayed);
         Assert.Equal("option_but_1", Sprite("sound_btn_img"));
         Tap("helpCloseBtn", "optionBtn2", "optionBtn4");
-        Assert.Equal("eff12", Scene.audio.eff.lastPlayed.name);
+        Assert.Equal("eff12", audio.eff.lastPlayed.name);
     }
 
     [Fact]
@@ -72,9 +62,9 @@ public class SceneTests
     public void HelpOpensBlocksOptionButtonsAndCloses()
     {
         Tap("optionBtn4", "optionBtn1");
-        Assert.True(jsGameManager.isHelp && jsGameManager.isBgm && Scene.game.helpPanel.activeSelf);
+        Assert.True(jsGameManager.isHelp && jsGameManager.isBgm && game.helpPanel.activeSelf);
         Tap("helpCloseBtn");
-        Assert.False(jsGameManager.isHelp || Scene.game.helpPanel.activeSelf);
+        Assert.False(jsGameManager.isHelp || game.helpPanel.activeSelf);
     }
 
     [Fact]
@@ -82,11 +72,11 @@ public class SceneTests
     {
         foreach (var tap in new[] { "closeBtn", "Escape" })
         {
-            Scene.game.optionPanel.SetActive(true);
-            Scene.game.menuPanel.SetActive(false);
+            game.optionPanel.SetActive(true);
+            game.menuPanel.SetActive(false);
             Tap(tap);
-            Assert.False(Scene.game.optionPanel.activeSelf);
-            Assert.True(Scene.game.menuPanel.activeSelf);
+            Assert.False(game.optionPanel.activeSelf);
+            Assert.True(game.menuPanel.activeSelf);
         }
     }
 
@@ -95,7 +85,7 @@ public class SceneTests
     {
         Tap("optionBtn1", "optionBtn3");
         Scene.Build(Application.persistentDataPath);
-        Assert.False(jsGameManager.isBgm || Scene.audio.bgm.isPlaying);
+        Assert.False(jsGameManager.isBgm || audio.bgm.isPlaying);
         Assert.True(jsGameManager.isSound && jsGameManager.isBlind);
         Assert.Equal("option_but_1", Sprite("bgm_btn_img"));
         Assert.Equal("option_but_2", Sprite("blind_btn_img"));
