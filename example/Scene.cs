@@ -33,6 +33,7 @@ public static class Scene
         Scene.audio.eff = manager.AddComponent<AudioSource>();
         Scene.audio.effClips = Enumerable.Range(0, 13).Select(i => new AudioClip { name = "eff" + i }).ToArray();
         Scene.Add<jsDataManager>("DataManager");
+        Scene.Add<jsADManager>("ADManager");
         foreach (var name in Scene.panels)
         {
             new GameObject(name);
@@ -41,6 +42,7 @@ public static class Scene
         Scene.game.menuPanel = GameObject.Find("01_Panel_Menu");
         Scene.game.optionPanel = GameObject.Find("optionPanel");
         Scene.game.helpPanel = GameObject.Find("helpPanel");
+        Scene.game.pausePanel = GameObject.Find("pausePanel");
         Scene.Add<js_Menu_Ad>("menuAd");
         GameObject.Find("menuAd").AddComponent<Animation>();
         Scene.Add<js_OptionBtn>("optionBtn1", "optionBtn2", "optionBtn3", "optionBtn4", "optionBtn5", "helpCloseBtn", "closeBtn");
@@ -93,7 +95,7 @@ public static class Scene
             + $" label={GameObject.Find("coinLabel").GetComponent<UILabel>().text} state={state} purchase={isPurchase}"
             + $" sprites={string.Join(",", Scene.sprites.Select(Scene.Sprite))}"
             + $" shown={string.Join(",", Scene.panels.Where(name => GameObject.Find(name) != null))}"
-            + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying}";
+            + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying} banner={BannerAd.shown}";
     }
 
     public static void Main(string[] args)

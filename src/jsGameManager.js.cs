@@ -22,6 +22,7 @@ public class jsGameManager : MonoBehaviour
     public GameObject optionPanel;
     public GameObject helpPanel;
     public GameObject menuPanel;
+    public GameObject pausePanel;
 
     public jsGameManager()
     {
@@ -71,6 +72,25 @@ public class jsGameManager : MonoBehaviour
     public virtual void viewMenu()
     {
         this.menuPanel.SetActive(true);
+    }
+
+    public virtual void resumeGame()
+    {
+        this.pausePanel.SetActive(false);
+        jsGameManager.state = STATE.GAME_PLAY;
+    }
+
+    public virtual void restartGame()
+    {
+        this.pausePanel.SetActive(false);
+        jsGameManager.state = STATE.GAME_READY;
+    }
+
+    public virtual void backGame()
+    {
+        this.pausePanel.SetActive(false);
+        jsGameManager.state = STATE.GAME_END;
+        this.viewMenu();
     }
 
     public virtual void Main()

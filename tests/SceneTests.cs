@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using static Scene;
+using static jsGameManager;
 using UnityEngine;
 using Xunit;
 
@@ -9,8 +10,10 @@ public class SceneTests
 {
     public SceneTests()
     {
-        jsGameManager.myCoin = 0;
-        jsGameManager.isHelp = false;
+        myCoin = nGPGSLogin = 0;
+        isHelp = false;
+        state = STATE.GAME_READY;
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Scene.Build(Directory.CreateTempSubdirectory().FullName);
     }
 
@@ -21,7 +24,7 @@ public class SceneTests
     {
         var label = GameObject.Find("coinLabel").GetComponent<UILabel>();
         Assert.Equal("0", label.text);
-        jsGameManager.myCoin = 25;
+        myCoin = 25;
         GameObject.Find("coinLabel").SendMessage("setCoin", null, SendMessageOptions.DontRequireReceiver);
         Assert.Equal("25", label.text);
     }
@@ -52,7 +55,7 @@ public class SceneTests
     public void BlindButtonChangesItsSprite()
     {
         Tap("optionBtn3");
-        Assert.True(jsGameManager.isBlind);
+        Assert.True(isBlind);
         Assert.Equal("option_but_2", Sprite("blind_btn_img"));
         Tap("optionBtn3");
         Assert.Equal("option_but_1", Sprite("blind_btn_img"));
@@ -62,9 +65,9 @@ public class SceneTests
     public void HelpOpensBlocksOptionButtonsAndCloses()
     {
         Tap("optionBtn4", "optionBtn1");
-        Assert.True(jsGameManager.isHelp && jsGameManager.isBgm && game.helpPanel.activeSelf);
+        Assert.True(isHelp && isBgm && game.helpPanel.activeSelf);
         Tap("helpCloseBtn");
-        Assert.False(jsGameManager.isHelp || game.helpPanel.activeSelf);
+        Assert.False(isHelp || game.helpPanel.activeSelf);
     }
 
     [Fact]
@@ -85,9 +88,47 @@ public class SceneTests
     {
         Tap("optionBtn1", "optionBtn3");
         Scene.Build(Application.persistentDataPath);
-        Assert.False(jsGameManager.isBgm || audio.bgm.isPlaying);
-        Assert.True(jsGameManager.isSound && jsGameManager.isBlind);
+        Assert.False(isBgm || audio.bgm.isPlaying);
+        Assert.True(isSound && isBlind);
         Assert.Equal("option_but_1", Sprite("bgm_btn_img"));
         Assert.Equal("option_but_2", Sprite("blind_btn_img"));
+    }
+
+    [Fact]
+    public void SignInThenOutMovesLoginAndSprite()
+    {
+        Assert.Equal("but_leader_4", Sprite("GPGS_log"));
+        Tap("optionBtn5");
+        Assert.Equal((1, "but_leader_3"), (nGPGSLogin, Sprite("GPGS_log")));
+        Tap("optionBtn5");
+        Assert.Equal((0, "but_leader_4"), (nGPGSLogin, Sprite("GPGS_log")));
+    }
+
+    [Fact]
+    public void SignInIsRefusedOfflineAndOtherLoginValuesDoNothing()
+    {
+        nGPGSLogin = 2;
+        Tap("optionBtn5");
+        Assert.Equal(2, nGPGSLogin);
+        nGPGSLogin = 0;
+        Tap("offline", "optionBtn5");
+        Assert.Equal(0, nGPGSLogin);
+        nGPGSLogin = 1;
+        GameObject.Find("optionBtn5").GetComponent<js_OptionBtn>().checkImg();
+        Assert.Equal("but_leader_4", Sprite("GPGS_log"));
+    }
+
+    [Fact]
+    public void PauseButtonsResumeReplayAndLeaveToTheListWithTheBanner()
+    {
+        foreach (var (tap, next) in new[] { ("resumeBtn", STATE.GAME_PLAY), ("replayBtn", STATE.GAME_READY), ("listBtn", STATE.GAME_END) })
+        {
+            game.pausePanel.SetActive(true);
+            Tap(tap);
+            Assert.Equal(next, state);
+            Assert.False(game.pausePanel.activeSelf);
+        }
+
+        Assert.True(game.menuPanel.activeSelf && BannerAd.shown);
     }
 }

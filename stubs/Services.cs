@@ -1,0 +1,24 @@
+// Stand-ins for the outside services behind jsADManager and jsGameManager (not rebuilt): the games
+// sign-in service and the banner ad.
+using UnityEngine;
+
+public static class GamesSignIn
+{
+    public static bool signedIn;
+
+    // Signs in unless the network is unreachable.
+    public static bool SignIn()
+    {
+        GamesSignIn.signedIn = Application.internetReachability != NetworkReachability.NotReachable;
+        return GamesSignIn.signedIn;
+    }
+
+    public static void SignOut() { GamesSignIn.signedIn = false; }
+}
+
+public static class BannerAd
+{
+    public static bool shown; // for the host
+
+    public static void Show() { BannerAd.shown = true; }
+}
