@@ -23,6 +23,8 @@ public class jsGameManager : MonoBehaviour
     public GameObject helpPanel;
     public GameObject menuPanel;
     public GameObject pausePanel;
+    public string coinItem = "coin100";
+    public int coinItemCoins = 100;
 
     public jsGameManager()
     {
@@ -91,6 +93,18 @@ public class jsGameManager : MonoBehaviour
         this.pausePanel.SetActive(false);
         jsGameManager.state = STATE.GAME_END;
         this.viewMenu();
+    }
+
+    public virtual void buyCoin()
+    {
+        jsGameManager.isPurchase = true;
+        if (StoreBilling.Buy(this.coinItem))
+        {
+            jsGameManager.myCoin = jsGameManager.myCoin + this.coinItemCoins;
+            GameObject.Find("coinLabel").SendMessage("setCoin", null, SendMessageOptions.DontRequireReceiver);
+        }
+
+        jsGameManager.isPurchase = false;
     }
 
     public virtual void Main()

@@ -1,5 +1,5 @@
 // Stand-ins for the outside services behind jsADManager and jsGameManager (not rebuilt): the games
-// sign-in service and the banner ad.
+// sign-in service, the banner ad and the store's billing.
 using UnityEngine;
 
 public static class GamesSignIn
@@ -21,4 +21,11 @@ public static class BannerAd
     public static bool shown; // for the host
 
     public static void Show() { BannerAd.shown = true; }
+}
+
+public static class StoreBilling
+{
+    internal static bool paid; // unpaid; only a test sets it
+
+    public static bool Buy(string item) { return StoreBilling.paid; }
 }

@@ -11,7 +11,7 @@ public class SceneTests
     public SceneTests()
     {
         myCoin = nGPGSLogin = 0;
-        isHelp = false;
+        isHelp = isPurchase = js_ItemSelect.isReview = StoreBilling.paid = false;
         state = STATE.GAME_READY;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Scene.Build(Directory.CreateTempSubdirectory().FullName);
@@ -130,5 +130,31 @@ public class SceneTests
         }
 
         Assert.True(game.menuPanel.activeSelf && BannerAd.shown);
+    }
+
+    [Fact]
+    public void BuyingCoinsAddsThemOnlyWhenPaid()
+    {
+        Tap("resumeBtn", "addCoin");
+        Assert.Equal((0, "0", false), (myCoin, GameObject.Find("coinLabel").GetComponent<UILabel>().text, isPurchase));
+        StoreBilling.paid = true;
+        Tap("addCoin");
+        Assert.Equal((100, "100", false), (myCoin, GameObject.Find("coinLabel").GetComponent<UILabel>().text, isPurchase));
+    }
+
+    [Fact]
+    public void NoCoinsAreBoughtDuringAPurchaseOrReviewOrOutsideARound()
+    {
+        StoreBilling.paid = true;
+        Tap("addCoin");
+        state = STATE.GAME_END;
+        Tap("addCoin");
+        state = STATE.GAME_PLAY;
+        isPurchase = true;
+        Tap("addCoin");
+        isPurchase = false;
+        js_ItemSelect.isReview = true;
+        Tap("addCoin");
+        Assert.Equal(0, myCoin);
     }
 }
