@@ -11,6 +11,7 @@ public static class Scene
     public static string[] sprites = { "bgm_btn_img", "sound_btn_img", "blind_btn_img", "GPGS_log" };
     public static jsGameManager game;
     public static jsAudioManager audio;
+    public static UILabel label;
 
     static void Add<T>(params string[] names) where T : Component, new()
     {
@@ -50,15 +51,14 @@ public static class Scene
         GameObject.Find("GPGS_log").GetComponent<UISprite>().spriteName = "but_leader_4";
         Scene.Add<js_PauseGameBtn>("resumeBtn", "replayBtn", "listBtn", "optionBtn");
         var coin = new GameObject("coinLabel");
-        coin.AddComponent<js_UI>().myCoin = coin.AddComponent<UILabel>();
+        coin.AddComponent<js_UI>().myCoin = Scene.label = coin.AddComponent<UILabel>();
         Scene.Add<js_UIBtn>("addCoin");
         Scene.Frame("Start");
-        // The options are open over the round; the menu and help wait hidden.
+        // The options are open over the round.
         Scene.game.menuPanel.SetActive(false);
         Scene.game.helpPanel.SetActive(false);
     }
 
-    // Sends message to each active object, as the engine does each frame.
     public static void Frame(string message)
     {
         foreach (var o in GameObject.live.Where(o => o.activeSelf).ToArray())
@@ -92,7 +92,7 @@ public static class Scene
     public static string Line()
     {
         return $"bgm={isBgm} sound={isSound} blind={isBlind} help={isHelp} gpgs={nGPGSLogin} coin={myCoin}"
-            + $" label={GameObject.Find("coinLabel").GetComponent<UILabel>().text} state={state} purchase={isPurchase}"
+            + $" label={Scene.label.text} state={state} purchase={isPurchase}"
             + $" sprites={string.Join(",", Scene.sprites.Select(Scene.Sprite))}"
             + $" shown={string.Join(",", Scene.panels.Where(name => GameObject.Find(name) != null))}"
             + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying} banner={BannerAd.shown}";

@@ -18,9 +18,7 @@ public class jsAudioManager : MonoBehaviour
         jsAudioManager.instance = this;
     }
 
-    /// <summary>
-    /// Plays effect num through the effect source; silent while sound is off.
-    /// </summary>
+    // Silent while sound is off.
     public static void playEff(int num)
     {
         if (jsGameManager.isSound)

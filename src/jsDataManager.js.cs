@@ -11,17 +11,13 @@ public class jsDataManager : MonoBehaviour
     {
     }
 
-    /// <summary>
-    /// The option data file: isBgm, isSound and isBlind, a 1 or 0 a line.
-    /// </summary>
+    // isBgm, isSound and isBlind, a 1 or 0 a line.
     public virtual string optionFile()
     {
         return Path.Combine(Application.persistentDataPath, "option.dat");
     }
 
-    /// <summary>
-    /// Applies the saved options; with no file yet, music and sound are on and blind is off.
-    /// </summary>
+    // With no file yet, music and sound are on and blind is off.
     public virtual void Start()
     {
         this.manager = GameObject.Find("GameManager");

@@ -30,9 +30,7 @@ public class jsGameManager : MonoBehaviour
     {
     }
 
-    /// <summary>
-    /// Each setting is on for 1 and off otherwise; its option button's sprite follows.
-    /// </summary>
+    // Each setting is on for 1 and off otherwise.
     public virtual void setBgm(int num)
     {
         jsGameManager.isBgm = num == 1;

@@ -22,7 +22,6 @@ public class SceneTests
     [Fact]
     public void CoinLabelShowsMyCoinAtStartAndAfterSetCoin()
     {
-        var label = GameObject.Find("coinLabel").GetComponent<UILabel>();
         Assert.Equal("0", label.text);
         myCoin = 25;
         GameObject.Find("coinLabel").SendMessage("setCoin", null, SendMessageOptions.DontRequireReceiver);
@@ -136,10 +135,10 @@ public class SceneTests
     public void BuyingCoinsAddsThemOnlyWhenPaid()
     {
         Tap("resumeBtn", "addCoin");
-        Assert.Equal((0, "0", false), (myCoin, GameObject.Find("coinLabel").GetComponent<UILabel>().text, isPurchase));
+        Assert.Equal((0, "0", false), (myCoin, label.text, isPurchase));
         StoreBilling.paid = true;
         Tap("addCoin");
-        Assert.Equal((100, "100", false), (myCoin, GameObject.Find("coinLabel").GetComponent<UILabel>().text, isPurchase));
+        Assert.Equal((100, "100", false), (myCoin, label.text, isPurchase));
     }
 
     [Fact]
