@@ -41,11 +41,13 @@ public static class Scene
         }
 
         Scene.game.menuPanel = GameObject.Find("01_Panel_Menu");
+        Scene.game.menuPanel.AddComponent<js_Menu>().brickURL = "market://details?id=com.example.brick";
         Scene.game.optionPanel = GameObject.Find("optionPanel");
         Scene.game.helpPanel = GameObject.Find("helpPanel");
         Scene.game.pausePanel = GameObject.Find("pausePanel");
         Scene.Add<js_Menu_Ad>("menuAd");
-        GameObject.Find("menuAd").AddComponent<Animation>();
+        Scene.game.menuAd = GameObject.Find("menuAd");
+        Scene.game.menuAd.AddComponent<Animation>();
         Scene.Add<js_OptionBtn>("optionBtn1", "optionBtn2", "optionBtn3", "optionBtn4", "optionBtn5", "helpCloseBtn", "closeBtn");
         Scene.Add<UISprite>(Scene.sprites);
         GameObject.Find("GPGS_log").GetComponent<UISprite>().spriteName = "but_leader_4";
@@ -95,7 +97,8 @@ public static class Scene
             + $" label={Scene.label.text} state={state} purchase={isPurchase}"
             + $" sprites={string.Join(",", Scene.sprites.Select(Scene.Sprite))}"
             + $" shown={string.Join(",", Scene.panels.Where(name => GameObject.Find(name) != null))}"
-            + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying} banner={BannerAd.shown}";
+            + $" effect={Scene.audio.eff.lastPlayed?.name} music={Scene.audio.bgm.isPlaying} banner={BannerAd.shown}"
+            + $" ad={Scene.game.menuAd.GetComponent<Animation>().playing} url={Application.lastURL}";
     }
 
     public static void Main(string[] args)

@@ -22,6 +22,7 @@ public class jsGameManager : MonoBehaviour
     public GameObject optionPanel;
     public GameObject helpPanel;
     public GameObject menuPanel;
+    public GameObject menuAd;
     public GameObject pausePanel;
     public string coinItem = "coin100";
     public int coinItemCoins = 100;
@@ -72,6 +73,7 @@ public class jsGameManager : MonoBehaviour
     public virtual void viewMenu()
     {
         this.menuPanel.SetActive(true);
+        this.menuAd.SendMessage("startAni", null, SendMessageOptions.DontRequireReceiver);
     }
 
     public virtual void resumeGame()

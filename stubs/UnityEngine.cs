@@ -118,6 +118,13 @@ namespace UnityEngine
     {
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static string persistentDataPath; // the host sets the folder
+        public static string lastURL; // the device's browser is not rebuilt: it keeps the address
+
+        public static void OpenURL(string url)
+        {
+            Application.lastURL = url;
+            Console.WriteLine("OpenURL " + url);
+        }
     }
 
     public static class Debug

@@ -70,7 +70,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void CloseAndEscapeHideOptionsAndShowMenu()
+    public void CloseAndEscapeHideOptionsAndShowMenuRestartingTheAd()
     {
         foreach (var tap in new[] { "closeBtn", "Escape" })
         {
@@ -79,6 +79,7 @@ public class SceneTests
             Tap(tap);
             Assert.False(game.optionPanel.activeSelf);
             Assert.True(game.menuPanel.activeSelf);
+            Assert.Equal("brickAni", game.menuAd.GetComponent<Animation>().playing);
         }
     }
 
@@ -155,5 +156,12 @@ public class SceneTests
         js_ItemSelect.isReview = true;
         Tap("addCoin");
         Assert.Equal(0, myCoin);
+    }
+
+    [Fact]
+    public void TappingTheMenuAdOpensTheBrickStorePage()
+    {
+        Tap("menuAd");
+        Assert.Equal(game.menuPanel.GetComponent<js_Menu>().brickURL, Application.lastURL);
     }
 }
