@@ -23,46 +23,46 @@ public class js_OptionBtn : MonoBehaviour
     {
         if (this.gameObject.name == "optionBtn1")
         {
-            var temp = (UISprite)GameObject.Find("bgm_btn_img").GetComponent<UISprite>();
+            var sprite = GameObject.Find("bgm_btn_img").GetComponent<UISprite>();
             // Sprite option_but_1 shows the off state and option_but_2 the on state, matching
             // setBgmImg.
             if (!jsGameManager.isBgm)
             {
-                temp.spriteName = "option_but_1";
+                sprite.spriteName = "option_but_1";
             }
             else
             {
-                temp.spriteName = "option_but_2";
+                sprite.spriteName = "option_but_2";
             }
         }
         else if (this.gameObject.name == "optionBtn2")
         {
-            var temp = (UISprite)GameObject.Find("sound_btn_img").GetComponent<UISprite>();
+            var sprite = GameObject.Find("sound_btn_img").GetComponent<UISprite>();
             if (!jsGameManager.isSound)
             {
-                temp.spriteName = "option_but_1";
+                sprite.spriteName = "option_but_1";
             }
             else
             {
-                temp.spriteName = "option_but_2";
+                sprite.spriteName = "option_but_2";
             }
         }
         else if (this.gameObject.name == "optionBtn5")
         {
-            var temp = (UISprite)GameObject.Find("GPGS_log").GetComponent<UISprite>();
+            var sprite = GameObject.Find("GPGS_log").GetComponent<UISprite>();
             // With no network the sign-in button shows the signed-out sprite even if nGPGSLogin is
             // still 1.
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
-                temp.spriteName = "but_leader_4";
+                sprite.spriteName = "but_leader_4";
             }
             else if (jsGameManager.nGPGSLogin == 1)
             {
-                temp.spriteName = "but_leader_3";
+                sprite.spriteName = "but_leader_3";
             }
             else
             {
-                temp.spriteName = "but_leader_4";
+                sprite.spriteName = "but_leader_4";
             }
         }
     }
@@ -72,40 +72,40 @@ public class js_OptionBtn : MonoBehaviour
     /// </summary>
     public virtual void setBgmImg(int num)
     {
-        var temp = (UISprite)GameObject.Find("bgm_btn_img").GetComponent<UISprite>();
+        var sprite = GameObject.Find("bgm_btn_img").GetComponent<UISprite>();
         if (num == 1)
         {
-            temp.spriteName = "option_but_2";
+            sprite.spriteName = "option_but_2";
         }
         else
         {
-            temp.spriteName = "option_but_1";
+            sprite.spriteName = "option_but_1";
         }
     }
 
     public virtual void setSndImg(int num)
     {
-        var temp = (UISprite)GameObject.Find("sound_btn_img").GetComponent<UISprite>();
+        var sprite = GameObject.Find("sound_btn_img").GetComponent<UISprite>();
         if (num == 1)
         {
-            temp.spriteName = "option_but_2";
+            sprite.spriteName = "option_but_2";
         }
         else
         {
-            temp.spriteName = "option_but_1";
+            sprite.spriteName = "option_but_1";
         }
     }
 
     public virtual void setBlindImg(int num)
     {
-        var temp = (UISprite)GameObject.Find("blind_btn_img").GetComponent<UISprite>();
+        var sprite = GameObject.Find("blind_btn_img").GetComponent<UISprite>();
         if (num == 1)
         {
-            temp.spriteName = "option_but_2";
+            sprite.spriteName = "option_but_2";
         }
         else
         {
-            temp.spriteName = "option_but_1";
+            sprite.spriteName = "option_but_1";
         }
     }
 
@@ -114,14 +114,14 @@ public class js_OptionBtn : MonoBehaviour
     /// </summary>
     public virtual void setGPGSImg(int num)
     {
-        var temp = (UISprite)GameObject.Find("GPGS_log").GetComponent<UISprite>();
+        var sprite = GameObject.Find("GPGS_log").GetComponent<UISprite>();
         if (num == 1)
         {
-            temp.spriteName = "but_leader_3";
+            sprite.spriteName = "but_leader_3";
         }
         else
         {
-            temp.spriteName = "but_leader_4";
+            sprite.spriteName = "but_leader_4";
         }
     }
 
