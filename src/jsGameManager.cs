@@ -100,7 +100,7 @@ public class jsGameManager : MonoBehaviour
         jsGameManager.isPurchase = true;
         if (StoreBilling.Buy(this.coinItem))
         {
-            jsGameManager.myCoin = jsGameManager.myCoin + this.coinItemCoins;
+            jsGameManager.myCoin += this.coinItemCoins;
             GameObject.Find("coinLabel").SendMessage("setCoin", null, SendMessageOptions.DontRequireReceiver);
         }
 

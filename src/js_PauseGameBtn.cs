@@ -28,7 +28,6 @@ public class js_PauseGameBtn : MonoBehaviour
             this.manager.SendMessage("resumeGame", null, SendMessageOptions.DontRequireReceiver);
         }
 
-
         if (this.gameObject.name == "replayBtn")
         {
             this.manager.SendMessage("restartGame", null, SendMessageOptions.DontRequireReceiver);
