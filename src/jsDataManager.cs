@@ -21,7 +21,8 @@ public class jsDataManager : MonoBehaviour
     public virtual void Start()
     {
         this.manager = GameObject.Find("GameManager");
-        var data = File.Exists(this.optionFile()) ? File.ReadAllLines(this.optionFile()) : new[] { "1", "1", "0" };
+        var path = this.optionFile();
+        var data = File.Exists(path) ? File.ReadAllLines(path) : new[] { "1", "1", "0" };
         this.manager.SendMessage("setBgm", int.Parse(data[0]), SendMessageOptions.DontRequireReceiver);
         this.manager.SendMessage("setSound", int.Parse(data[1]), SendMessageOptions.DontRequireReceiver);
         this.manager.SendMessage("setBlind", int.Parse(data[2]), SendMessageOptions.DontRequireReceiver);
