@@ -4,16 +4,13 @@ using UnityEngine;
 
 public static class GamesSignIn
 {
-    public static bool signedIn;
-
     // Signs in unless the network is unreachable.
     public static bool SignIn()
     {
-        GamesSignIn.signedIn = Application.internetReachability != NetworkReachability.NotReachable;
-        return GamesSignIn.signedIn;
+        return Application.internetReachability != NetworkReachability.NotReachable;
     }
 
-    public static void SignOut() { GamesSignIn.signedIn = false; }
+    public static void SignOut() { }
 }
 
 public static class BannerAd
